@@ -1,0 +1,33 @@
+// Stand-in for the GAF animation plugin: the namespaces disLong1206.cs imports and a
+// GAFMovieClip that records the sequence it was sent to and whether it plays.
+using UnityEngine;
+
+namespace GAF { internal class GAFNamespace { } }
+namespace GAF.Assets { internal class GAFAssetsNamespace { } }
+namespace GAF.Elements { internal class GAFElementsNamespace { } }
+namespace GAF.Events { internal class GAFEventsNamespace { } }
+namespace GAF.Masks { internal class GAFMasksNamespace { } }
+namespace GAF.MovieClips { internal class GAFMovieClipsNamespace { } }
+namespace GAF.Objects { internal class GAFObjectsNamespace { } }
+namespace GAF.Utils { internal class GAFUtilsNamespace { } }
+
+namespace GAF.Core
+{
+    public class GAFMovieClip : MonoBehaviour
+    {
+        public string sequence = "";
+        public bool isPlaying;
+        public bool looped;
+
+        public void play() { isPlaying = true; }
+
+        public void pause() { isPlaying = false; }
+
+        public void gotoAnimationByName(string name, bool loop)
+        {
+            sequence = name;
+            looped = loop;
+            isPlaying = true;
+        }
+    }
+}

@@ -1,0 +1,51 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Drives the example's scenes with the example's own commands, and reads what the game printed.</summary>
+public static class Play
+{
+    static Play()
+    {
+        Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", Path.Combine(Path.GetTempPath(), "tests-playerprefs-" + Environment.ProcessId + ".json"));
+    }
+
+    /// <summary>A first launch with no saved data: the intro runs into the game scene.</summary>
+    public static string Launch(bool offline = false, bool keepSaves = false)
+    {
+        if (!keepSaves) PlayerPrefs.DeleteAll();
+        PlayerPrefs.Reload();
+        GameVars.gameOverCount = 0;
+        Manager.isMute = false;
+        sponsor.isOnGame = false;
+        iTween.Resume();
+        return Output(() =>
+        {
+            Scenes.Start(offline);
+            Host.Execute("wait 12");
+        });
+    }
+
+    /// <summary>Runs example commands and returns what they printed.</summary>
+    public static string Run(params string[] commands)
+    {
+        return Output(() => { foreach (string c in commands) Host.Execute(c); });
+    }
+
+    static string Output(Action action)
+    {
+        TextWriter console = Console.Out;
+        StringWriter output = new StringWriter();
+        Console.SetOut(output);
+        try { action(); } finally { Console.SetOut(console); }
+        Assert.Empty(Engine.Errors);
+        return output.ToString();
+    }
+
+    public static GameObject Find(string name) { return GameObject.Find(name); }
+
+    public static T Get<T>() where T : UnityEngine.Object { return UnityEngine.Object.FindObjectOfType<T>(); }
+}
