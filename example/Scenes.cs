@@ -106,7 +106,7 @@ public static class Scenes
         Body(duterte.waveHead, true);
         Obj("bulletPinPoint", duterteObject, true, "bulletPinPoint", 0.3f, 0.2f);
         Obj("bulletPinPointUzi", duterteObject, true, "bulletPinPointUzi", 0.3f, 0.2f);
-        GameObject weaponPoint = Obj("weaponPoint", duterteObject, true, null, 1.5f, 0.3f);
+        GameObject weaponPoint = Obj("weaponPoint", duterteObject, true, null, 1.5f, 1.2f);
 
         vars.adMob = adMob;
         vars.duterte = duterte;
@@ -137,6 +137,8 @@ public static class Scenes
         manager.meterTxt = Label("meters", vars.gameStatGameObject);
         manager.versionText = Label("version", vars.mainMenuScreen);
         vars.controlsGameObject = Obj("controls", canvas, false);
+        foreach (FieldInfo counter in typeof(Manager.UIWaeponCounter).GetFields())
+            counter.SetValue(manager.uiweaponCounter, Obj(counter.Name + "Counter", vars.gameStatGameObject, false));
         manager.buttonBatoDelarosa = Obj("buttonBato", vars.controlsGameObject, false);
         manager.buttonMiriamJutsu = Obj("buttonMiriam", vars.controlsGameObject, false);
         manager.buttonCayatano = Obj("buttonCayatano", vars.controlsGameObject, false);
@@ -192,7 +194,7 @@ public static class Scenes
         bossEnemy.isBoss = true;
         bossEnemy.isGafAnimation = true;
         bossEnemy.noHeadShot = true;
-        bossEnemy.speed = -0.02f;
+        bossEnemy.speed = -0.005f;
         bossEnemy.bigBossGafAnim = Obj("bossGaf", boss).AddComponent<GAF.Core.GAFMovieClip>();
         manager.bigBoss = boss;
 
@@ -374,10 +376,13 @@ public static class Scenes
         enemy.isMotorCycle = motor;
         enemy.noHeadShot = motor;
         GameObject spriteParent = motor ? Obj("motor", prefab) : prefab;
-        GameObject sprite = Obj("sprite", spriteParent);
+        GameObject sprite = Obj(name + "Sprite", spriteParent);
         enemy.mySpriteAnimation = sprite.AddComponent<Animator>();
         sprite.AddComponent<SpriteRenderer>();
         sprite.AddComponent<EnemyAnimation>().enemy = enemy;
+        enemy.nagranade = Obj(name + "Blown", prefab, false);
+        enemy.nagranade.AddComponent<Animator>();
+        enemy.nagranade.AddComponent<EnemyAnimation>().enemy = enemy;
         enemy.headPnt = Obj("headPnt", prefab, true, null, 0, 0.8f);
         enemy.deadHeadAnim = Obj("deadHead", prefab, false).AddComponent<Animator>();
         foreach (string part in new[] { "body", "wheel1", "wheel2", "ice" })

@@ -22,11 +22,19 @@ public static class Play
         Manager.isMute = false;
         sponsor.isOnGame = false;
         iTween.Resume();
+        UnityEngine.Random.InitState(7);
         return Output(() =>
         {
             Scenes.Start(offline);
             Host.Execute("wait 12");
         });
+    }
+
+    /// <summary>Launches, then starts a run from the menu's start button.</summary>
+    public static string StartRun(bool offline = false)
+    {
+        Launch(offline);
+        return Run("send GameVars startNow", "wait 0.5");
     }
 
     /// <summary>Runs example commands and returns what they printed.</summary>
