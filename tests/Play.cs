@@ -53,6 +53,13 @@ public static class Play
         return output.ToString();
     }
 
+    /// <summary>Runs the loop a second at a time until the condition holds, or the time is up.</summary>
+    public static bool WaitFor(Func<bool> condition, int seconds)
+    {
+        for (int i = 0; i < seconds && !condition(); i++) Run("wait 1");
+        return condition();
+    }
+
     public static GameObject Find(string name) { return GameObject.Find(name); }
 
     public static T Get<T>() where T : UnityEngine.Object { return UnityEngine.Object.FindObjectOfType<T>(); }
