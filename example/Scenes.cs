@@ -124,6 +124,9 @@ public static class Scenes
         vars.gameOverUIscreen = vars.scoreText.transform.parent.gameObject;
         vars.newBestText = Label("newBestText", vars.gameOverUIscreen);
         vars.bestText = Label("bestText", vars.gameOverUIscreen);
+        vars.adsTrainToGen = Obj("adsTrainToGen", vars.gameOverUIscreen);
+        vars.gameOverScreen = Obj("gameOverScreen", canvas, false);
+        vars.alingDionisya = Obj("alingDionisya", vars.gameOverScreen);
         vars.whiteFlash = Obj("whiteFlash", canvas, false);
         vars.whiteFlash.AddComponent<SpriteRenderer>();
 
@@ -153,6 +156,7 @@ public static class Scenes
         manager.bigBossSettings.bigbossLevelTxt = Label("bigBossLevel", manager.bigBossSettings.bigBossStats);
         manager.bigBossSettings.healthBarFill = Obj("healthBarFill", manager.bigBossSettings.bigBossStats).AddComponent<Image>();
         manager.bigBossSettings.bigBossNameTxt = Label("bigBossName", manager.bigBossSettings.bigBossStats).gameObject;
+        manager.bigBossSettings.bigbossUILine = Obj("bigbossUILine", manager.bigBossSettings.bigBossStats);
         manager.INAPP_SCREEN = Obj("inAppScreen", canvas, false);
         manager.exitGameScreen = Obj("exitGameScreen", canvas, false);
 

@@ -1,5 +1,5 @@
 // Stand-in for the Sdkbox in-app purchase plugin: a billing stand-in with no store behind it, so
-// it answers unpaid. A purchase always fails, a restore restores nothing, and getProducts/refresh
+// it answers unpaid. A purchase always fails, half a second later as a store would answer, a restore restores nothing, and getProducts/refresh
 // report the products it is given. Its listeners are wired by the scene, as the plugin's events are.
 using System;
 using UnityEngine;
@@ -22,10 +22,17 @@ namespace Sdkbox
         public Action<string> onRestoreComplete;
         public Action<Product[]> onProductRequestSuccess;
 
+        string pending;
+
         public void purchase(string name)
         {
-            Product product = Find(name);
-            if (onFailure != null) onFailure(product, "billing is not available");
+            pending = name;
+            Invoke("refusePurchase", 0.5f);
+        }
+
+        void refusePurchase()
+        {
+            if (onFailure != null) onFailure(Find(pending), "billing is not available");
         }
 
         public void restore()
