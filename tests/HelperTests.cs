@@ -1,0 +1,137 @@
+extern alias Part2;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Net.Sockets;
+using System.Threading.Tasks;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Jobs 16 and 17: the scene helpers and part 2.</summary>
+public class HelperTests
+{
+    static Transform At(string name) { return Play.Find(name).transform; }
+
+    [Fact]
+    public void MovingHelpersScrollWrapRiseAndTurn()
+    {
+        Play.StartRun();
+        At("sideScrollGameObj").position = new Vector2(-14.9f, 3);
+        At("moveY1").localPosition = new Vector2(0, 1070);
+        At("part2MoveY").localPosition = new Vector2(0, 1075);
+        Play.Run("wait 0.05");
+        Assert.Equal(15f, At("sideScrollGameObj").position.x);
+        Assert.True(At("moveY1").localPosition.y < 0);
+        Assert.True(At("part2MoveY").localPosition.y < 0);
+        float x = At("MoveX").position.x;
+        float y = At("MoveY").position.y;
+        Play.Run("wait 0.05");
+        Assert.Equal((x + 0.1f) * GameVars.instance.groundSpeed, At("MoveX").position.x, 4);
+        Assert.True(At("MoveY").position.y > y);
+        Assert.True(At("rotateMe").rotation.eulerAngles.z > 0);
+
+        Play.Run("send GameVars showPauseMenu");
+        y = At("MoveY").position.y;
+        Play.Run("send GameVars gotoYes", "wait 1");
+        Assert.Equal(y, At("MoveY").position.y);
+    }
+
+    [Fact]
+    public void VisualHelpersWiggleBlinkHideAndDisable()
+    {
+        Play.Launch();
+        Assert.True(At("wiggleAnim").localScale.x > 1);
+        float blink = At("blinking").localScale.x;
+        Play.Run("wait 1.3");
+        Assert.Equal(1 - blink, At("blinking").localScale.x);
+        Play.Run("wait 1.3");
+        Assert.Equal(blink, At("blinking").localScale.x);
+
+        GameObject disable = Engine.Objects[0];
+        foreach (GameObject o in Engine.Objects) if (o.name == "DisableOnSeconds") disable = o;
+        disable.SetActive(true);
+        Play.Run("wait 1.5");
+        Assert.True(disable.activeSelf);
+        Play.Run("wait 0.5");
+        Assert.False(disable.activeSelf);
+
+        Play.Run("send Duterte setWeaponPropertiesAndEquipWpn 2", "send Duterte fireGunDown");
+        Assert.True(Play.Find("bombAnim") != null);
+        Play.Run("send bombAnim hideThrowBombHand");
+        Assert.Null(Play.Find("bombAnim"));
+    }
+
+    [Fact]
+    public void TheMusicObjectOutlivesTheLevelLoad()
+    {
+        Play.Launch();
+        Assert.Equal(1, Engine.LoadedLevel);
+        Assert.NotNull(Play.Find("music"));
+        Assert.Null(Play.Find("sponsor"));
+    }
+
+    [Fact]
+    public void TheBestScoreFlagComesOutWhenTheRunBeatsTheBest()
+    {
+        Play.StartRun();
+        GameVars.instance.highscore = 10;
+        Play.Run("wait 2");
+        Assert.Equal(12f, At("flagBestScore").position.x);
+        GameVars.instance.kills = 16;
+        Play.Run("wait 3");
+        Assert.True(flagBestScore.instance.isDone);
+        Assert.True(At("flagBestScore").position.x < 12);
+    }
+
+    [Fact]
+    public void EnemyAnimationEventsPlaySoundsThrowStonesAndPool()
+    {
+        Play.StartRun();
+        Play.Run("send GameVars generateMatobato", "wait 0.1");
+        EnemyAnimation events = Play.Find("enemyMatoSprite").GetComponent<EnemyAnimation>();
+        Play.Run("send enemyMatoSprite punch");
+        Assert.Same(SoundSystem.instance.sound_punch, SoundSystem.instance.GetComponent<AudioSource>().lastOneShot);
+        Play.Run("send enemyMatoSprite throwStone");
+        Assert.True(events.matobatoStone.activeSelf);
+        Play.Run("send enemyMatoSprite reset");
+        Assert.Null(Play.Find("enemyMato"));
+    }
+
+    [Fact]
+    public void CheckInternetWritesFalseWhenNoSiteAnswers()
+    {
+        Play.Launch();
+        Assert.Equal("false", Play.Find("internetText").GetComponent<TextMesh>().text);
+    }
+
+    [Fact]
+    public void CheckInternetWritesTrueWhenTheProxyAnswers()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        Task answer = Task.Run(() =>
+        {
+            using TcpClient client = listener.AcceptTcpClient();
+            using NetworkStream stream = client.GetStream();
+            stream.Read(new byte[4096], 0, 4096);
+            byte[] reply = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 2\r\nConnection: close\r\n\r\nok");
+            stream.Write(reply, 0, reply.Length);
+        });
+        ProcessStartInfo start = new ProcessStartInfo("dotnet", "\"" + typeof(Host).Assembly.Location + "\"")
+        {
+            RedirectStandardInput = true,
+            RedirectStandardOutput = true,
+        };
+        start.Environment["http_proxy"] = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port;
+        start.Environment["UNITY_PLAYERPREFS"] = Path.GetTempFileName();
+        using Process example = Process.Start(start);
+        example.StandardInput.WriteLine("wait 8");
+        example.StandardInput.WriteLine("show internetText");
+        example.StandardInput.Close();
+        string output = example.StandardOutput.ReadToEnd();
+        example.WaitForExit();
+        listener.Stop();
+        Assert.Contains("internetText: active=True position=(0.00, 0.00, 0.00) scale=(1.00, 1.00, 1.00) text=\"true\"", output);
+    }
+}
