@@ -2,7 +2,6 @@
 // its failed event; online it loads a blank placeholder ad and raises the loaded event. Show
 // raises the opening and closed events (a rewarded video also reports its reward).
 using System;
-using System.Collections.Generic;
 using UnityEngine;
 
 namespace GoogleMobileAds.Api
@@ -27,13 +26,11 @@ namespace GoogleMobileAds.Api
 
     public class AdRequest
     {
-        public List<string> Keywords { get; } = new List<string>();
-
         public class Builder
         {
             readonly AdRequest request = new AdRequest();
 
-            public Builder AddKeyword(string keyword) { request.Keywords.Add(keyword); return this; }
+            public Builder AddKeyword(string keyword) { return this; }
             public Builder SetGender(Gender gender) { return this; }
             public Builder SetBirthday(DateTime birthday) { return this; }
             public Builder TagForChildDirectedTreatment(bool tag) { return this; }

@@ -93,7 +93,7 @@ namespace UnityEngine
         public static void LogError(object message) { Console.WriteLine(message); }
     }
 
-    public enum KeyCode { None, Backspace, Tab, Return, Escape, Space }
+    public enum KeyCode { None, Escape }
 
     public static class Input
     {
