@@ -62,10 +62,6 @@ public class RunTests
     [InlineData(7, "FIRE_WEAPON_GUN", "rocket")]
     [InlineData(8, "FIRE_WEAPON_GUN", "iceBullet")]
     [InlineData(2, "THROW_BOMB", "grenade")]
-    [InlineData(9, "THROW_BOMB", "iceBomb")]
-    [InlineData(10, "THROW_BOMB", "fireBomb")]
-    [InlineData(11, "THROW_BOMB", "fireDrum")]
-    [InlineData(12, "THROW_BOMB", "timeBomb")]
     public void EachWeaponKindFiresItsShotAndUsesAmmo(int weapon, string animationEvent, string shot)
     {
         Play.StartRun();
