@@ -1,4 +1,6 @@
+using System;
 using System.Linq;
+using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
@@ -33,6 +35,18 @@ public class RuleTests
         vars.enemyCount = 33;
         vars.generateEnemyKiller();
         Assert.Single(GameObject.FindGameObjectsWithTag("enemy"));
+    }
+
+    [Fact]
+    public async Task AGeneratorWaitingForItsTimerIsMetAgainNextFrame()
+    {
+        Play.StartRun();
+        GameVars vars = GameVars.instance;
+        vars.SET_ENEMY_ARRAY(0, 0, 0, 0, 1);
+        vars.generateEnemyMotorAtATime(); // the motorcycle comes; the next one waits for canMotor
+        Task<string> wait = Task.Run(() => Play.Run("send GameVars generateEnemyMotorAtATime", "wait 1"));
+        Assert.Same(wait, await Task.WhenAny(wait, Task.Delay(TimeSpan.FromSeconds(30))));
+        Assert.InRange((await wait).Split('\n').Count(line => line.StartsWith("False") && line.Contains("GENE MOTOR!!!")), 55, 65);
     }
 
     [Fact]

@@ -205,11 +205,12 @@ namespace UnityEngine
 
         static void RunInvokes()
         {
+            Invocation[] pass = invokes.ToArray(); // one made while these run is first due next frame
             while (true)
             {
                 Invocation next = null;
-                foreach (Invocation i in invokes)
-                    if (i.due <= Time.now + 1e-6 && (next == null || i.due < next.due)) next = i;
+                foreach (Invocation i in pass)
+                    if (invokes.Contains(i) && i.due <= Time.now + 1e-6 && (next == null || i.due < next.due)) next = i;
                 if (next == null) return;
                 if (next.rate > 0) next.due += next.rate; else invokes.Remove(next);
                 GameObject go = next.target.gameObject;
