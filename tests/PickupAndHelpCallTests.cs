@@ -25,20 +25,18 @@ public class PickupAndHelpCallTests
     public void BonusWeaponsComeLastBuyFirstThenNewestThenTheInGameList()
     {
         Play.Launch();
-        Manager.instance.addBadge(200);
-        Play.Run("send GameVars showShopScreen", "send ShopManager BUY_WEAPON 5", "send ShopManager closeShopScreen", "send GameVars startNow", "send Manager skipHelpCallScreen");
+        Manager.instance.addBadge(420);
+        Play.Run("send GameVars showShopScreen", "send ShopManager BUY_WEAPON 27", "send ShopManager BUY_WEAPON 5", "send ShopManager closeShopScreen", "send GameVars startNow", "send Manager skipHelpCallScreen");
         BonusItem pickup = Manager.instance.bonusWeapon.GetComponent<BonusItem>();
-        int[] order = new int[4];
+        int[] order = new int[5];
         for (int i = 0; i < order.Length; i++)
         {
             Manager.instance.bonusWeapon.SetActive(true);
             pickup.equipWeapon();
             order[i] = GameVars.instance.weaponKind;
         }
-        Assert.Equal(5, order[0]);
-        Assert.Equal(5, order[1]);
-        Assert.Equal(ShopManager.instance.unlockedWeaponsShownOnGame[0], order[2]);
-        Assert.Equal(ShopManager.instance.unlockedWeaponsShownOnGame[1], order[3]);
+        int[] shown = ShopManager.instance.unlockedWeaponsShownOnGame.FindAll(weapon => weapon != 27).ToArray(); // the wave never
+        Assert.Equal(new[] { 5, 5, shown[0], shown[1], shown[2] }, order);
         Assert.Equal(1, ShopManager.instance.ilangBesesLumitawUngLastBuy);
         Assert.Equal(1, GameVars.instance.top3DoneNa);
     }

@@ -38,11 +38,14 @@ public class BonusItem : BonusHelpcall {
 			}
 		}
 		
-		if(shop.bonusWeaponCounter >= shop.unlockedWeaponsShownOnGame.Count){
-			shop.bonusWeaponCounter = 0;
-		}
-		int weapon = shop.unlockedWeaponsShownOnGame[shop.bonusWeaponCounter];
-		shop.bonusWeaponCounter ++;
+		int weapon;
+		do{
+			if(shop.bonusWeaponCounter >= shop.unlockedWeaponsShownOnGame.Count){
+				shop.bonusWeaponCounter = 0;
+			}
+			weapon = shop.unlockedWeaponsShownOnGame[shop.bonusWeaponCounter];
+			shop.bonusWeaponCounter ++;
+		}while(!canShowOnGame(weapon));
 		return weapon;
 	}
 	
