@@ -88,8 +88,10 @@ public static class Host
     {
         string text = go.GetComponent<Text>()?.text ?? go.GetComponent<TextMesh>()?.text;
         Animator animator = go.GetComponent<Animator>();
+        Image image = go.GetComponent<Image>();
         return go.name + ": active=" + go.activeInHierarchy + " position=" + go.transform.position + " scale=" + go.transform.localScale
-            + (text != null ? " text=\"" + text + "\"" : "") + (animator != null ? " animator=" + animator.stateName : "");
+            + (text != null ? " text=\"" + text + "\"" : "") + (animator != null ? " animator=" + animator.stateName : "")
+            + (image != null ? " fill=" + image.fillAmount.ToString("0.00", CultureInfo.InvariantCulture) : "") + " rotation=" + go.transform.rotation.eulerAngles;
     }
 
     static void Show(string name)
@@ -105,5 +107,6 @@ public static class Host
             Text text = go.GetComponent<Text>();
             if (text != null && go.activeInHierarchy) Console.WriteLine(go.name + ": " + text.text);
         }
+        Console.WriteLine("volume: " + AudioListener.volume.ToString(CultureInfo.InvariantCulture));
     }
 }

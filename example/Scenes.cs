@@ -232,7 +232,7 @@ public static class Scenes
         Obj("rotateMe").AddComponent<rotateMe>().speed = 3;
         Obj("wiggleAnim").AddComponent<wiggleAnim>();
         Obj("blinking").AddComponent<blinking>();
-        DisableOnSeconds disable = Obj("DisableOnSeconds", canvas, false).AddComponent<DisableOnSeconds>();
+        DisableOnSeconds disable = Obj("DisableOnSeconds", canvas).AddComponent<DisableOnSeconds>();
         disable.sec = 2;
         Obj("part2MoveY", canvas).AddComponent<Part2::MoveY>().speed = 20;
         Obj("CheckInternet").AddComponent<Part2::CheckInternet>().internetText = Obj("internetText").AddComponent<TextMesh>();

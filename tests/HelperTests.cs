@@ -40,21 +40,17 @@ public class HelperTests
     [Fact]
     public void VisualHelpersWiggleBlinkHideAndDisable()
     {
-        Play.Launch();
+        Play.Launch(seconds: 8); // the game scene is built 6.85 s in
+        Assert.NotNull(Play.Find("DisableOnSeconds"));
+        Play.Run("wait 1");
+        Assert.Null(Play.Find("DisableOnSeconds"));
+
         Assert.True(At("wiggleAnim").localScale.x > 1);
         float blink = At("blinking").localScale.x;
         Play.Run("wait 1.3");
         Assert.Equal(1 - blink, At("blinking").localScale.x);
         Play.Run("wait 1.3");
         Assert.Equal(blink, At("blinking").localScale.x);
-
-        GameObject disable = Engine.Objects[0];
-        foreach (GameObject o in Engine.Objects) if (o.name == "DisableOnSeconds") disable = o;
-        disable.SetActive(true);
-        Play.Run("wait 1.5");
-        Assert.True(disable.activeSelf);
-        Play.Run("wait 0.5");
-        Assert.False(disable.activeSelf);
 
         Play.Run("send Duterte setWeaponPropertiesAndEquipWpn 2", "send Duterte fireGunDown");
         Assert.True(Play.Find("bombAnim") != null);

@@ -162,6 +162,7 @@ public class MenuAndAdsTests
         string output = Play.Run("send GameVars callGameOver", "wait 4");
         Assert.Contains("Interstitial is not ready yet.", output);
         Assert.DoesNotContain("Vungle", output);
+        Assert.DoesNotContain("banner shown", output);
         Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
         output = Play.Run("send AdMob showInterAds");
         Assert.Contains("Vungle: playAd", output);

@@ -14,7 +14,7 @@ public static class Play
     }
 
     /// <summary>A first launch with no saved data: the intro runs into the game scene.</summary>
-    public static string Launch(bool offline = false, bool keepSaves = false)
+    public static string Launch(bool offline = false, bool keepSaves = false, float seconds = 12)
     {
         if (!keepSaves) PlayerPrefs.DeleteAll();
         PlayerPrefs.Reload();
@@ -26,7 +26,7 @@ public static class Play
         return Output(() =>
         {
             Scenes.Start(offline);
-            Host.Execute("wait 12");
+            Host.Execute("wait " + seconds.ToString(System.Globalization.CultureInfo.InvariantCulture));
         });
     }
 

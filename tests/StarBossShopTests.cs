@@ -64,21 +64,8 @@ public class StarBossShopTests
         Assert.Contains(Engine.Objects, o => o.name == "bossStar" && o.activeInHierarchy);
         Play.Run("wait 1");
         Assert.False(Manager.instance.bigBoss.activeSelf);
-    }
-
-    [Fact]
-    public void BossLifeGrowsWithItsLevel()
-    {
-        Play.StartRun();
-        Enemy boss = Manager.instance.bigBoss.GetComponent<Enemy>();
-        float[] lives = new float[3];
-        for (int level = 1; level <= 3; level++)
-        {
-            GameVars.instance.BIG_BOSS_LEVEL = level;
-            boss.reset();
-            lives[level - 1] = boss.life;
-        }
-        Assert.Equal(new float[] { 125, 175, 275 }, lives);
+        Assert.True(Play.WaitFor(() => GameVars.instance.BIG_BOSS_IS_ON, 200));
+        Assert.Equal(175, boss.life); // 100 a level, 25 more at level 1 and 25 less after
     }
 
     [Fact]

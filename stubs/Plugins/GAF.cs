@@ -1,5 +1,5 @@
 // Stand-in for the GAF animation plugin: the namespaces disLong1206.cs imports and a
-// GAFMovieClip that records the sequence it was sent to and whether it plays.
+// GAFMovieClip whose calls play nothing, as nothing is drawn here.
 using UnityEngine;
 
 namespace GAF { internal class GAFNamespace { } }
@@ -15,19 +15,10 @@ namespace GAF.Core
 {
     public class GAFMovieClip : MonoBehaviour
     {
-        public string sequence = "";
-        public bool isPlaying;
-        public bool looped;
+        public void play() { }
 
-        public void play() { isPlaying = true; }
+        public void pause() { }
 
-        public void pause() { isPlaying = false; }
-
-        public void gotoAnimationByName(string name, bool loop)
-        {
-            sequence = name;
-            looped = loop;
-            isPlaying = true;
-        }
+        public void gotoAnimationByName(string name, bool loop) { }
     }
 }

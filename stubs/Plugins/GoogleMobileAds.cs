@@ -71,7 +71,7 @@ namespace GoogleMobileAds.Api
     {
         public BannerView(string adUnitId, AdSize adSize, AdPosition position) { }
 
-        public void Show() { Debug.Log("AdMob: banner shown"); }
+        public void Show() { if (loaded) Debug.Log("AdMob: banner shown"); }
 
         public void Hide() { Debug.Log("AdMob: banner hidden"); }
     }

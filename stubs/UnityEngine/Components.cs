@@ -19,11 +19,10 @@ namespace UnityEngine
         public AudioClip clip;
         public bool loop;
         public float volume = 1;
-        public bool isPlaying { get; private set; }
         public AudioClip lastOneShot { get; private set; }
 
-        public void Play() { isPlaying = true; }
-        public void Stop() { isPlaying = false; }
+        public void Play() { }
+        public void Stop() { }
         public void PlayOneShot(AudioClip clip, float volumeScale = 1) { lastOneShot = clip; }
     }
 
@@ -36,15 +35,10 @@ namespace UnityEngine
     {
         public float speed = 1;
         public string stateName { get; private set; } = "";
-        public bool isPlaying { get; private set; } = true;
 
-        public void Play(string stateName, int layer = -1, float normalizedTime = 0)
-        {
-            this.stateName = stateName;
-            isPlaying = true;
-        }
+        public void Play(string stateName, int layer = -1, float normalizedTime = 0) { this.stateName = stateName; }
 
-        public void StopPlayback() { isPlaying = false; }
+        public void StopPlayback() { }
 
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) { return new AnimatorStateInfo(); }
     }
@@ -53,10 +47,9 @@ namespace UnityEngine
     {
         public Vector2 velocity;
         public bool isKinematic;
-        public float angularVelocity;
 
         public void AddForce(Vector2 force) { velocity = velocity + force * Time.fixedDeltaTime; }
-        public void AddTorque(float torque) { angularVelocity += torque * Time.fixedDeltaTime; }
+        public void AddTorque(float torque) { }
     }
 
     public class Collider : Behaviour

@@ -73,13 +73,6 @@ namespace UnityEngine
 
         public static void PressKey(KeyCode key) { pressed.Add(key); }
 
-        /// <summary>Runs the loop for the given seconds of real time, 60 frames a second.</summary>
-        public static void Advance(float seconds)
-        {
-            int frames = (int)Math.Round(seconds * 60);
-            for (int i = 0; i < frames && !QuitRequested; i++) Frame();
-        }
-
         public static void Frame()
         {
             keysDown.Clear();
