@@ -1,9 +1,11 @@
 extern alias Part2;
+using System;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Text;
 using System.Net.Sockets;
+using System.Threading;
 using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
@@ -27,7 +29,8 @@ public class HelperTests
         float x = At("MoveX").position.x;
         float y = At("MoveY").position.y;
         Play.Run("wait 0.05");
-        Assert.Equal((x + 0.1f) * GameVars.instance.groundSpeed, At("MoveX").position.x, 4);
+        float step = 0.1f * GameVars.instance.groundSpeed; // mainSpeed times groundSpeed, each physics step
+        Assert.InRange(At("MoveX").position.x - x, 2 * step - 0.0001f, 3 * step + 0.0001f);
         Assert.True(At("MoveY").position.y > y);
         Assert.True(At("rotateMe").rotation.eulerAngles.z > 0);
 
@@ -98,19 +101,30 @@ public class HelperTests
     public void CheckInternetWritesFalseWhenNoSiteAnswers()
     {
         Play.Launch();
-        Assert.Equal("false", Play.Find("internetText").GetComponent<TextMesh>().text);
+        TextMesh text = Play.Find("internetText").GetComponent<TextMesh>();
+        Assert.True(SpinWait.SpinUntil(() => { Play.Run("wait 0.1"); return text.text != ""; }, TimeSpan.FromSeconds(30)));
+        Assert.Equal("false", text.text);
+    }
+
+    static string ReadUntil(Process example, string start)
+    {
+        string line;
+        while ((line = example.StandardOutput.ReadLine()) != null && !line.StartsWith(start)) { }
+        return line;
     }
 
     [Fact]
-    public void CheckInternetWritesTrueWhenTheProxyAnswers()
+    public void CheckInternetWritesTrueWhenTheProxyAnswersAndTheSceneRunsMeanwhile()
     {
         TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
         listener.Start();
+        TaskCompletionSource release = new TaskCompletionSource();
         Task answer = Task.Run(() =>
         {
             using TcpClient client = listener.AcceptTcpClient();
             using NetworkStream stream = client.GetStream();
             stream.Read(new byte[4096], 0, 4096);
+            release.Task.Wait(TimeSpan.FromSeconds(60));
             byte[] reply = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 2\r\nConnection: close\r\n\r\nok");
             stream.Write(reply, 0, reply.Length);
         });
@@ -124,10 +138,22 @@ public class HelperTests
         using Process example = Process.Start(start);
         example.StandardInput.WriteLine("wait 8");
         example.StandardInput.WriteLine("show internetText");
+        Task<string> waiting = Task.Run(() => ReadUntil(example, "internetText:"));
+        Assert.True(waiting.Wait(TimeSpan.FromSeconds(20))); // the scene runs while the proxy holds its answer
+        Assert.Contains("text=\"\"", waiting.Result);
+        release.SetResult();
+        string line = null;
+        Stopwatch clock = Stopwatch.StartNew();
+        while ((line == null || line.Contains("text=\"\"")) && clock.Elapsed < TimeSpan.FromSeconds(20))
+        {
+            Thread.Sleep(50);
+            example.StandardInput.WriteLine("wait 0.1");
+            example.StandardInput.WriteLine("show internetText");
+            line = ReadUntil(example, "internetText:");
+        }
         example.StandardInput.Close();
-        string output = example.StandardOutput.ReadToEnd();
         example.WaitForExit();
         listener.Stop();
-        Assert.Contains("internetText: active=True position=(0.00, 0.00, 0.00) scale=(1.00, 1.00, 1.00) text=\"true\"", output);
+        Assert.Equal("internetText: active=True position=(0.00, 0.00, 0.00) scale=(1.00, 1.00, 1.00) text=\"true\" rotation=(0.00, 0.00, 0.00)", line);
     }
 }

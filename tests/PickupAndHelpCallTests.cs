@@ -58,6 +58,22 @@ public class PickupAndHelpCallTests
         Assert.True(Play.WaitFor(() => Manager.instance.bonusMiriam.activeSelf, 20));
     }
 
+    [Theory]
+    [InlineData("BUY_MIRIAM_JUTSU", 26, true)] // 19 left: Bato yes, Cayatano no
+    [InlineData("BUY_BATO_DELAROSA", 24, true)] // 12 left: Miriam yes, Cayatano no
+    [InlineData("BUY_CAYATANO_LASER", 28, true)] // 8 left: Miriam yes, Bato no
+    [InlineData("BUY_MIRIAM_JUTSU", 18, false)] // 11 left: neither
+    public void AfterOneBuyTheScreenStaysWhileAnotherHelpCallIsAffordable(string buy, int badges, bool stays)
+    {
+        Play.Launch();
+        Manager.instance.addBadge(300);
+        Play.Run("send Manager UNLOCK_CAYATANO");
+        Manager.instance.addBadge(badges);
+        string output = Play.Run("send GameVars startNow", "send helpCallScreen " + buy);
+        Assert.Equal(stays, Manager.instance.helpCallScreen.activeSelf);
+        Assert.Equal(!stays, output.Contains("START_NOW!!!"));
+    }
+
     [Fact]
     public void NotEnoughBadgesWarnsAndCayatanoUnlocksFor300()
     {

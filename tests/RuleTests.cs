@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using UnityEngine;
@@ -47,6 +48,33 @@ public class RuleTests
         Task<string> wait = Task.Run(() => Play.Run("send GameVars generateEnemyMotorAtATime", "wait 1"));
         Assert.Same(wait, await Task.WhenAny(wait, Task.Delay(TimeSpan.FromSeconds(30))));
         Assert.InRange((await wait).Split('\n').Count(line => line.StartsWith("False") && line.Contains("GENE MOTOR!!!")), 55, 65);
+    }
+
+    [Fact]
+    public void ShufflesSometimesLeaveAnItemInItsPlace()
+    {
+        UnityEngine.Random.InitState(7);
+        AudioClip clip = new AudioClip("first");
+        int[] kept = new int[5];
+        for (int i = 0; i < 40; i++)
+        {
+            string[] strings = { "a", "b" };
+            List<int> intList = new List<int> { 1, 2 };
+            List<string> stringList = new List<string> { "a", "b" };
+            int[] ints = { 1, 2 };
+            AudioClip[] clips = { clip, new AudioClip("second") };
+            lorravelTools.RandomizeStringArray(strings);
+            lorravelTools.RandomizeIntArrayList(intList);
+            lorravelTools.RandomizeStringArrayList(stringList);
+            lorravelTools.RandomizeIntArray(ints);
+            lorravelTools.RandomizeAudioClip(clips);
+            kept[0] += strings[0] == "a" ? 1 : 0;
+            kept[1] += intList[0] == 1 ? 1 : 0;
+            kept[2] += stringList[0] == "a" ? 1 : 0;
+            kept[3] += ints[0] == 1 ? 1 : 0;
+            kept[4] += clips[0] == clip ? 1 : 0;
+        }
+        Assert.All(kept, count => Assert.InRange(count, 1, 39));
     }
 
     [Fact]

@@ -72,6 +72,17 @@ public class RunTests
     }
 
     [Fact]
+    public void ARocketThatHitsAnEnemyGoesBackToThePoolOnce()
+    {
+        Play.StartRun();
+        Play.Run("send GameVars generateEnemyThief", "wait 3", "send Duterte setWeaponPropertiesAndEquipWpn 7", "send Duterte fireGunDown", "send Duterte FIRE_WEAPON_GUN");
+        GameObject rocket = GameObject.Find("rocket");
+        Play.Run("touch rocket enemyThief");
+        Assert.Single(ObjectPool.instance.pooledObjects.SelectMany(pool => pool), pooled => pooled == rocket);
+        Assert.Equal(1, Active("explotion"));
+    }
+
+    [Fact]
     public void OutOfAmmoTheHandgunReturnsAndTheNextBonusWeaponComes()
     {
         Play.StartRun();

@@ -367,7 +367,7 @@ public class GameVars : MonoBehaviour
             return;
         }
 
-        for (int i = 1; i <= lorravelTools.randomInt(1, howManyToGenerate); i++)
+        for (int i = 1, count = lorravelTools.randomInt(1, howManyToGenerate); i <= count; i++)
         {
             Invoke(   ENEMY_ARRAY[lorravelTools.randomInt(0, ENEMY_ARRAY.Count-1)]  , lorravelTools.randomDecimal(0, 1.55f));
         }

@@ -114,7 +114,7 @@ public class SoundSystem : MonoBehaviour {
 	public	bool	nasabiNaAngBUlly;
 	
 	public void playHulingMeryXmas(){
-		playAudioClip(talagangBully);	
+		playAudioClip(hulingXmas);	
 	}
 	
 	public void playRandomDuterteSound( bool isAdik = false ){
@@ -220,7 +220,7 @@ public class SoundSystem : MonoBehaviour {
 	
 	public void playSoundDie(){
 
-		switch( lorravelTools.randomInt(0, 1)){
+		switch( lorravelTools.randomInt(0, 2)){
 		
 			case 0: instance.playAudioClip( instance.soundDead1 ); break;
 			case 1: instance.playAudioClip( instance.soundDead2 ); break;

@@ -13,6 +13,7 @@ public class bulletCap : MonoBehaviour
         rigidBody.AddForce(Vector2.up * lorravelTools.randomDecimal(1200, 2500));
         // The range spans both signs, so a cap can fly left or right by up to 1200.
         rigidBody.AddForce(Vector2.left * lorravelTools.randomDecimal(-1200, 1200));
+        CancelInvoke("balikSaPool");
         Invoke("balikSaPool", 12);
         isDone = false;
     }

@@ -23,7 +23,7 @@ public class fire : MonoBehaviour {
 	
 	void OnDisable(){
 		CancelInvoke("fadeNow");
-		CancelInvoke("fadeNow");
+		CancelInvoke("pool");
 	}
 	
 	void fadeNow (){

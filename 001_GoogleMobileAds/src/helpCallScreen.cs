@@ -149,7 +149,7 @@ public class helpCallScreen : MonoBehaviour {
 
 		SoundSystem.instance.playAudioClip(SoundSystem.instance.sound_buyShop, 1, false);
 		
-		if (Manager.instance.ELLEREX_BADGE < batoPrice || Manager.instance.ELLEREX_BADGE < cayatanoPrice){
+		if (Manager.instance.ELLEREX_BADGE < batoPrice && Manager.instance.ELLEREX_BADGE < cayatanoPrice){
 			Manager.instance.skipHelpCallScreen();
 		}
 		
@@ -190,7 +190,7 @@ public class helpCallScreen : MonoBehaviour {
 			SoundSystem.instance.playAudioClip(SoundSystem.instance.batoMenu2, 1, false);
 		}
 		
-		if (Manager.instance.ELLEREX_BADGE < miriamPrice || Manager.instance.ELLEREX_BADGE < cayatanoPrice){
+		if (Manager.instance.ELLEREX_BADGE < miriamPrice && Manager.instance.ELLEREX_BADGE < cayatanoPrice){
 			Manager.instance.skipHelpCallScreen();
 		}
 		
@@ -222,7 +222,7 @@ public class helpCallScreen : MonoBehaviour {
 		
 		SoundSystem.instance.playAudioClip(SoundSystem.instance.sound_buyShop, 1, false);
 		
-		if (Manager.instance.ELLEREX_BADGE < batoPrice || Manager.instance.ELLEREX_BADGE < miriamPrice){
+		if (Manager.instance.ELLEREX_BADGE < batoPrice && Manager.instance.ELLEREX_BADGE < miriamPrice){
 			Manager.instance.skipHelpCallScreen();
 		}
 		

@@ -60,7 +60,7 @@ public class lorravelTools : MonoBehaviour {
 
 	public static void RandomizeStringArray(string[] arr){
 		for (int i = arr.Length - 1; i > 0; i--) {
-			int r = Random.Range(0, i);
+			int r = Random.Range(0, i + 1);
 			string tmp = arr[i];
 			arr[i] = arr[r];
 			arr[r] = tmp;
@@ -69,7 +69,7 @@ public class lorravelTools : MonoBehaviour {
 
 	public static void RandomizeIntArrayList(List<int> arr){
 		for (int i = arr.Count - 1; i > 0; i--) {
-			int r = Random.Range( 0, i);
+			int r = Random.Range( 0, i + 1);
 			int tmp = arr[i];
 			arr[i] = arr[r];
 			arr[r] = tmp;
@@ -78,7 +78,7 @@ public class lorravelTools : MonoBehaviour {
 
 	public static void RandomizeStringArrayList(List<string> arr){
 		for (int i = arr.Count - 1; i > 0; i--) {
-			int r = Random.Range(0, i);
+			int r = Random.Range(0, i + 1);
 			string tmp = arr[i];
 			arr[i] = arr[r];
 			arr[r] = tmp;
@@ -87,7 +87,7 @@ public class lorravelTools : MonoBehaviour {
 
 	public static void RandomizeIntArray(int[] arr){
 		for (int i = arr.Length - 1; i > 0; i--) {
-			int r = Random.Range( 0, i);
+			int r = Random.Range( 0, i + 1);
 			int tmp = arr[i];
 			arr[i] = arr[r];
 			arr[r] = tmp;
@@ -96,7 +96,7 @@ public class lorravelTools : MonoBehaviour {
 
 	public static void RandomizeAudioClip(AudioClip[] arr){
 		for (int i = arr.Length - 1; i > 0; i--) {
-			int r =  Random.Range(0, i);
+			int r =  Random.Range(0, i + 1);
 			AudioClip tmp = arr[i];
 			arr[i] = arr[r];
 			arr[r] = tmp;

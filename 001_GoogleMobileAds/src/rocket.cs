@@ -46,6 +46,7 @@ public class rocket : MonoBehaviour {
 			ObjectPool.instance.GetObjectForType("explotion", true, new Vector2(myTransform.position.x + 1.5f, myTransform.position.y), 1);
 			
 			ObjectPool.instance.PoolObject (gameObject);
+			return;
 
 		}
 		

@@ -1,5 +1,6 @@
 using System;
 using System.Net;
+using System.Threading.Tasks;
 using UnityEngine;
 using Object = UnityEngine.Object;
 
@@ -8,14 +9,16 @@ public class CheckInternet : MonoBehaviour
 {
     public CheckInternet() {}
     public TextMesh internetText;
+    private string answer;
 
     public virtual void Awake()
     {
-        CheckForInternetConnection();
+        Task.Run(CheckForInternetConnection);
     }
 
     /// <summary>
-    /// Runs on the main thread from Awake, so scene start waits until the request opens or fails.
+    /// Runs on a worker thread from Awake, so scene start does not wait for the request; Update writes
+    /// its answer into the text on the main thread.
     /// </summary>
     public virtual bool CheckForInternetConnection()
     {
@@ -24,18 +27,25 @@ public class CheckInternet : MonoBehaviour
             using  var client = new WebClient();
             using var stream = client.OpenRead("http://www.google.com");
             {
-                internetText.text = "true";
+                answer = "true";
                 return true;
             }
         }
         catch (Exception)
         {
             // Any exception counts as offline.
-            internetText.text = "false";
+            answer = "false";
             return false;
         }
     }
 
-    public virtual void Update() {}
+    public virtual void Update()
+    {
+        if (answer != null)
+        {
+            internetText.text = answer;
+            answer = null;
+        }
+    }
     public virtual void Main() {}
 }
