@@ -114,7 +114,7 @@ public class HelperTests
     }
 
     [Fact]
-    public void CheckInternetWritesTrueWhenTheProxyAnswersAndTheSceneRunsMeanwhile()
+    public async Task CheckInternetWritesTrueWhenTheProxyAnswersAndTheSceneRunsMeanwhile()
     {
         TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
         listener.Start();
@@ -139,14 +139,14 @@ public class HelperTests
         example.StandardInput.WriteLine("wait 8");
         example.StandardInput.WriteLine("show internetText");
         Task<string> waiting = Task.Run(() => ReadUntil(example, "internetText:"));
-        Assert.True(waiting.Wait(TimeSpan.FromSeconds(20))); // the scene runs while the proxy holds its answer
-        Assert.Contains("text=\"\"", waiting.Result);
+        Assert.Same(waiting, await Task.WhenAny(waiting, Task.Delay(TimeSpan.FromSeconds(20)))); // the scene runs while the proxy holds its answer
+        string line = await waiting;
+        Assert.Contains("text=\"\"", line);
         release.SetResult();
-        string line = null;
         Stopwatch clock = Stopwatch.StartNew();
-        while ((line == null || line.Contains("text=\"\"")) && clock.Elapsed < TimeSpan.FromSeconds(20))
+        while (line.Contains("text=\"\"") && clock.Elapsed < TimeSpan.FromSeconds(20))
         {
-            Thread.Sleep(50);
+            await Task.Delay(50);
             example.StandardInput.WriteLine("wait 0.1");
             example.StandardInput.WriteLine("show internetText");
             line = ReadUntil(example, "internetText:");
