@@ -387,9 +387,7 @@ public class Duterte : MonoBehaviour
 		}
 
 		if (collision.gameObject.tag == "bonusWeapon") {
-			BonusItem BonusItemtemp = collision.gameObject.GetComponent("BonusItem") as BonusItem;
-
-			BonusItemtemp.equipWeapon ();
+			collision.gameObject.GetComponent<BonusItem> ().equipWeapon ();
 		}
 
 		if (collision.gameObject.tag == "bonusBato") {

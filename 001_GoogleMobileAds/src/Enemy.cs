@@ -786,8 +786,7 @@ public class Enemy : MonoBehaviour {
 		Invoke ("resetColor", 0.072f);
 	}
 	public void updateBigBossHealth(){
-		float fl = life / origLife;
-		Manager.instance.bigBossSettings.healthBarFill.fillAmount = fl;
+		Manager.instance.bigBossSettings.healthBarFill.fillAmount = life / origLife;
 
 	}
 	void resetColor(){

@@ -1114,22 +1114,22 @@ public class GameVars : MonoBehaviour
 
     public void globalMoveX(Transform myTransform, float mainSpeed)
     {
-        float btnPositionY = (((float) ((GameVars.instance.duterte.gameObject.transform.position.x/5.5f)*1.2f))*0.77f);
-        myTransform.position = new Vector2(myTransform.position.x + ((mainSpeed * instance.groundSpeed) * (btnPositionY + 1.5f)), myTransform.position.y);
+        float duterteXBoost = (((GameVars.instance.duterte.gameObject.transform.position.x/5.5f)*1.2f)*0.77f);
+        myTransform.position = new Vector2(myTransform.position.x + ((mainSpeed * instance.groundSpeed) * (duterteXBoost + 1.5f)), myTransform.position.y);
     }
 
     public void globalMoveXForWalkTalikodEnemy(Transform myTransform, float mainSpeed)
     {
-        float btnPositionY = (((float)((GameVars.instance.duterte.gameObject.transform.position.x / 5.5f) * 1.2f)) * 0.77f);
+        float duterteXBoost = (((GameVars.instance.duterte.gameObject.transform.position.x / 5.5f) * 1.2f) * 0.77f);
 
 
         if (instance.BIG_BOSS_IS_ON || instance.HELP_CALL_IS_ATTACKING)
         {
-            myTransform.position = new Vector2(myTransform.position.x + ((mainSpeed * 0.1f) * (btnPositionY + 1.5f)), myTransform.position.y);
+            myTransform.position = new Vector2(myTransform.position.x + ((mainSpeed * 0.1f) * (duterteXBoost + 1.5f)), myTransform.position.y);
         }
         else
         {
-            myTransform.position = new Vector2(myTransform.position.x + ((mainSpeed * instance.groundSpeed) * (btnPositionY + 1.5f)), myTransform.position.y);
+            myTransform.position = new Vector2(myTransform.position.x + ((mainSpeed * instance.groundSpeed) * (duterteXBoost + 1.5f)), myTransform.position.y);
         }
     }
     

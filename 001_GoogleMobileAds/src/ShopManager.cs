@@ -136,7 +136,7 @@ public class ShopManager : MonoBehaviour
     /// </summary>
     public void checkIfHasNEWonShop()
     {
-        bool aa = false;
+        bool hasAffordableGun = false;
         for (int i = 3; i <= guns.Length - 1; i++)
         {
             // The cost is read from the price label, and int.Parse throws if that text is not a
@@ -144,11 +144,11 @@ public class ShopManager : MonoBehaviour
             int GUN_COST = int.Parse(guns[i].price.text);
             if (GUN_COST <= Manager.instance.ELLEREX_BADGE)
             {
-                aa = true;
+                hasAffordableGun = true;
             }
         }
 
-        if (aa)
+        if (hasAffordableGun)
         {
             shopNotify.SetActive(true);
             shopNotifyGameOver.SetActive(true);
