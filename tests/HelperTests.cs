@@ -10,7 +10,7 @@ using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 16 and 17: the scene helpers and part 2.</summary>
+/// <summary>The scene helpers and part 2.</summary>
 public class HelperTests
 {
     static Transform At(string name) { return Play.Find(name).transform; }

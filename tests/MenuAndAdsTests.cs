@@ -2,7 +2,7 @@ using Sdkbox;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 12 to 15: pause, mute, screens, links, in-app purchases and ads.</summary>
+/// <summary>Pause, mute, screens, links, in-app purchases and ads.</summary>
 public class MenuAndAdsTests
 {
     [Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 7 and 8: the bonus weapon pickup, and buying, picking up and using help calls.</summary>
+/// <summary>The bonus weapon pickup, and buying, picking up and using help calls.</summary>
 public class PickupAndHelpCallTests
 {
     static bool Active(string name) { return GameObject.Find(name) != null; }

@@ -5,7 +5,7 @@ using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The rules jobs 2 to 6 rest on.</summary>
+/// <summary>The rules that a run, its weapons, its enemies and game over rest on.</summary>
 public class RuleTests
 {
     static Enemy Spawn(string name, float x)

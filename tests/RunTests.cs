@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 2 to 6: start a run, move, fire, hit and kill, the enemy's attack and game over.</summary>
+/// <summary>Start a run, move, fire, hit and kill, the enemy's attack and game over.</summary>
 public class RunTests
 {
     static int Active(string name) { return Engine.Objects.Count(o => o.name == name && o.activeInHierarchy); }

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 9 to 11: stars, badges and Super Saiyan; the big boss; the shop and saved data.</summary>
+/// <summary>Stars, badges and Super Saiyan; the big boss; the shop and saved data.</summary>
 public class StarBossShopTests
 {
     static void TouchDragonBalls(int count)
